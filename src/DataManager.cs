@@ -77,10 +77,15 @@ namespace PribeLix
            TagsAdapter = new TagsTableAdapter();
            UrlbyTagAdapter = new Urls1TableAdapter();
            AccountTagsAdapter = new AccountTagsTableAdapter();
+           // The shipped schema creates the tables that are absent, so a first start works on an
+           // empty data folder.
+           connection.Open();
+           new SQLiteCommand(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(DataManager).Assembly.Location), "schema.sql")), connection).ExecuteNonQuery();
            AccountsAdapter.Connection = connection;
            UrlsAdapter.Connection = connection;
            TagsAdapter.Connection = connection;
            UrlbyTagAdapter.Connection = connection;
+           AccountTagsAdapter.Connection = connection;
 
            // ClearBeforeFill empties each table before a fill, so Save's recovery path and later
            // refills replace rows instead of appending duplicates.
@@ -425,7 +430,7 @@ namespace PribeLix
                o.url = r.url;
                o.blogname = r.blogname;
                o.dateindexed = r.dateindexed;
-               o.account_id = r.tag_id;
+               o.tag_id = r.tag_id;
 
                return o;
            }
