@@ -30,6 +30,13 @@ namespace DevComponents.DotNetBar
     public class BaseItem : ToolStripControlHost
     {
         public BaseItem(Control control) : base(control) { }
+
+        // Mono's host disposes its control from the finalizer too, which fails there.
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                base.Dispose(disposing);
+        }
     }
 
     public class ButtonItem : BaseItem
