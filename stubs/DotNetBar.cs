@@ -21,6 +21,12 @@ namespace DevComponents.DotNetBar
 
     public class Bar : ToolStrip, ISupportInitialize
     {
+        public Bar()
+        {
+            Dock = DockStyle.None;
+            GripStyle = ToolStripGripStyle.Hidden;
+        }
+
         public bool AntiAlias { get; set; }
         public eDotNetBarStyle Style { get; set; }
         public void BeginInit() { }
@@ -30,6 +36,13 @@ namespace DevComponents.DotNetBar
     public class BaseItem : ToolStripControlHost
     {
         public BaseItem(Control control) : base(control) { }
+
+        public override string Text { get { return base.Text; } set { base.Text = value; Fit(); } }
+
+        protected virtual void Fit()
+        {
+            Control.Size = Control.GetPreferredSize(Size.Empty);
+        }
 
         // Mono's host disposes its control from the finalizer too, which fails there.
         protected override void Dispose(bool disposing)
@@ -45,8 +58,6 @@ namespace DevComponents.DotNetBar
         public bool BeginGroup { get; set; }
         public string Tooltip { get { return ToolTipText; } set { ToolTipText = value; } }
         public override Image Image { get { return ((Button)Control).Image; } set { ((Button)Control).Image = value; Fit(); } }
-        public override string Text { get { return base.Text; } set { base.Text = value; Fit(); } }
-        private void Fit() { Control.Size = Control.GetPreferredSize(Size.Empty); }
     }
 
     public class LabelItem : BaseItem
@@ -58,6 +69,8 @@ namespace DevComponents.DotNetBar
     {
         public TextBoxItem() : base(new TextBox()) { }
         public int TextBoxWidth { get { return Control.Width; } set { Control.Width = value; } }
+        protected override void Fit() { }
+        public override Size GetPreferredSize(Size constrainingSize) { return new Size(TextBoxWidth, Control.PreferredSize.Height); }
         public Color WatermarkColor { get; set; }
     }
 
@@ -87,7 +100,7 @@ namespace DevComponents.DotNetBar
             base.OnPaint(e);
             using (var format = new StringFormat { Alignment = Style.Alignment, LineAlignment = StringAlignment.Center })
             using (var brush = new SolidBrush(ForeColor))
-                e.Graphics.DrawString(Text, Font, brush, ClientRectangle, format);
+                e.Graphics.DrawString(System.Text.RegularExpressions.Regex.Replace(Text, "<[^>]*>", ""), Font, brush, ClientRectangle, format);
         }
     }
 }
