@@ -39,6 +39,8 @@ namespace Tests
                 Globals.mainform = form;
                 form.Show();
                 Assert.False(Globals.GetLicense());
+                Ui.Get<System.Windows.Forms.TextBox>(form, "tbEmail").Text = "buyer@example.com";
+                Assert.Empty(Ui.Answer(() => Ui.Get<System.Windows.Forms.Button>(form, "btnRegister").PerformClick()));
                 Assert.False(Globals.Register("buyer@example.com"));
                 Assert.Equal("", Globals.email);
                 Assert.False(Ui.Get<ButtonItem>(form, "buttonAccounts").Enabled);

@@ -91,6 +91,16 @@ namespace Tests
             Assert.Equal(new object[] { 0, 0 }, Column(form, "StateColumn"));
         }
 
+        [Fact]
+        public void Search_WithNoAnswer_LogsTheErrorToTzLog()
+        {
+            LikesForm form = Search("cooking.example.com");
+            Environment.SetEnvironmentVariable("PRIBELIX_HTTP_BASE", "http://127.0.0.1:9");
+            Click(form, "buttonItem1");
+            Assert.Empty(Column(form, "id"));
+            Assert.Contains("Tribe Error:", System.IO.File.ReadAllText(Ui.DataFolder + "/tz.log"));
+        }
+
         static AddTag OpenAddTag(string text)
         {
             Ui.UseWebStub();
