@@ -54,31 +54,35 @@ namespace PribeLix
 
         private void buttonAccounts_Click(object sender, EventArgs e)
         {
-            new AccountsForm().ShowDialog();
+            using (AccountsForm accounts = new AccountsForm())
+                accounts.ShowDialog();
             LoadAccounts();
         }
 
         private void buttonAddTags_Click(object sender, EventArgs e)
         {
-            AddTag tagform = new AddTag();
-            if (tagform.ShowDialog() == DialogResult.OK && Globals.account != null)
+            using (AddTag tagform = new AddTag())
             {
-                foreach (string line in tagform.Lines())
+                if (tagform.ShowDialog() == DialogResult.OK && Globals.account != null)
                 {
-                    if (line.Trim() == "")
-                        continue;
-                    Tag tag = new Tag();
-                    tag.name = line.Trim();
-                    tag.account_id = Globals.account.account_id;
-                    tag.nextrun = DateTime.Now;
-                    Globals.datamanager.AddTag(tag);
+                    foreach (string line in tagform.Lines())
+                    {
+                        if (line.Trim() == "")
+                            continue;
+                        Tag tag = new Tag();
+                        tag.name = line.Trim();
+                        tag.account_id = Globals.account.account_id;
+                        tag.nextrun = DateTime.Now;
+                        Globals.datamanager.AddTag(tag);
+                    }
                 }
             }
         }
 
         private void buttonLikes_Click(object sender, EventArgs e)
         {
-            new LikesForm().ShowDialog();
+            using (LikesForm likes = new LikesForm())
+                likes.ShowDialog();
         }
 
         private void btnRegister_Click(object sender, EventArgs e)

@@ -54,7 +54,11 @@ namespace DevComponents.DotNetBar
 
     public class ButtonItem : BaseItem
     {
-        public ButtonItem() : base(new Button { AutoSize = true, TextImageRelation = TextImageRelation.ImageBeforeText }) { }
+        // Mono's host does not raise the item's Click for a click on its button, so the button does.
+        public ButtonItem() : base(new Button { AutoSize = true, TextImageRelation = TextImageRelation.ImageBeforeText })
+        {
+            Control.Click += (sender, e) => OnClick(e);
+        }
         public bool BeginGroup { get; set; }
         public string Tooltip { get { return ToolTipText; } set { ToolTipText = value; } }
         public override Image Image { get { return ((Button)Control).Image; } set { ((Button)Control).Image = value; Fit(); } }

@@ -42,8 +42,7 @@ namespace Tests
 
         static List<string> Click(AccountsForm form, string item, params Func<Form, DialogResult>[] steps)
         {
-            object control = Ui.Get<object>(form, item);
-            return Ui.Answer(() => ((ToolStripItem)control).PerformClick(), steps);
+            return Ui.Answer(() => Ui.Press(Ui.Get<ToolStripItem>(form, item)), steps);
         }
 
         static List<Account> Saved()

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevComponents.DotNetBar;
 using Microsoft.Win32;
 using PribeLix;
 using Xunit;
@@ -39,9 +41,24 @@ namespace Tests
             return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
-        public static void Call(object owner, string method)
+        /// <summary>
+        /// Presses an item as a user does: a bar button by a click on its hosted button, a menu item
+        /// by a mouse click on it in its opened context menu.
+        /// </summary>
+        public static void Press(ToolStripItem item)
         {
-            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { owner, EventArgs.Empty });
+            var button = item as ButtonItem;
+            if (button != null)
+            {
+                ((Button)button.Control).PerformClick();
+                return;
+            }
+            var menu = (ContextMenuStrip)item.Owner;
+            menu.Show(Point.Empty);
+            int at = (item.Bounds.Y + item.Bounds.Height / 2) << 16 | item.Bounds.X + 5;
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (int message in new[] { 0x200, 0x201, 0x202 }) // mouse move, left button down, left button up
+                wndProc.Invoke(menu, new object[] { Message.Create(menu.Handle, message, (IntPtr)(message == 0x200 ? 0 : 1), (IntPtr)at) });
         }
 
         public static Func<Form, DialogResult> Reply(DialogResult result)

@@ -29,7 +29,7 @@ namespace Tests
 
         static System.Collections.Generic.List<string> Click(Form form, string item)
         {
-            return Ui.Answer(() => Ui.Get<ToolStripItem>(form, item).PerformClick());
+            return Ui.Answer(() => Ui.Press(Ui.Get<ToolStripItem>(form, item)));
         }
 
         static object[] Column(LikesForm form, string column)
@@ -138,7 +138,8 @@ namespace Tests
             Assert.Equal("tom", Globals.account.name);
             Assert.Equal(Globals.account.account_id.ToString(), MyRegistry.GetValue("Account"));
 
-            Ui.Answer(() => Ui.Call(main, "buttonAddTags_Click"), dialog =>
+            main.MainFormEnableButtons();
+            Ui.Answer(() => Ui.Press(Ui.Get<ButtonItem>(main, "buttonAddTags")), dialog =>
             {
                 ((AddTag)dialog).AccountName = "bread\r\n\r\nsoup";
                 return DialogResult.OK;
