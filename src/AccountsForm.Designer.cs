@@ -6,6 +6,10 @@ namespace PribeLix
 
         protected override void Dispose(bool disposing)
         {
+            // The grid is bound to the data manager's table, which outlives this screen. Under Mono a
+            // grid disposed while bound leaves every later grid on that table keeping deleted rows.
+            if (disposing)
+                dataGridViewX1.DataSource = null;
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -17,13 +17,19 @@ namespace Tests
         /// <summary>A fresh start with the given accounts (active flags), and the screen open.</summary>
         static AccountsForm Open(params int[] active)
         {
-            Ui.FreshStart();
-            for (int i = 0; i < active.Length; i++)
-                Globals.datamanager.AddAccount(new Account { email = "user" + i + "@example.com", password = "pw", proxy = "", name = "user" + i, isactive = active[i] });
+            Seed(active);
             var form = new AccountsForm();
             form.Show();
             Application.DoEvents();
             return form;
+        }
+
+        /// <summary>A fresh start with the given accounts (active flags).</summary>
+        static void Seed(params int[] active)
+        {
+            Ui.FreshStart();
+            for (int i = 0; i < active.Length; i++)
+                Globals.datamanager.AddAccount(new Account { email = "user" + i + "@example.com", password = "pw", proxy = "", name = "user" + i, isactive = active[i] });
         }
 
         static DataGridViewX Grid(AccountsForm form)
@@ -105,17 +111,30 @@ namespace Tests
         [Fact]
         public void DeleteAccount_TickedRowsAfterOneYes_ElseTheSelectedRow_AndNoKeepsIt()
         {
-            AccountsForm form = Open(1, 1, 1);
-            SelectRows(form, 0, 2);
-            Click(form, "chooseSelectedToolStripMenuItem");
-            Assert.Equal(new[] { "Do you want to delete selected Account?" }, Click(form, "toolStripButton3", Ui.Reply(Yes)));
-            Assert.Equal(new[] { "user1" }, Saved().Select(a => a.name));
-
-            SelectRows(form, 0);
-            Click(form, "toolStripButton3", Ui.Reply(No));
-            Assert.Single(Saved());
-            Click(form, "toolStripButton3", Ui.Reply(Yes));
-            Assert.Empty(Saved());
+            Seed(1, 1, 1);
+            var main = new Form1();
+            main.Show();
+            main.MainFormEnableButtons();
+            ToolStripItem accounts = Ui.Get<ButtonItem>(main, "buttonAccounts");
+            Assert.Equal(new[] { "Accounts List" }, Ui.Answer(() => Ui.Press(accounts)));
+            var seen = new List<string>();
+            Ui.Answer(() => Ui.Press(accounts), dialog =>
+            {
+                var form = (AccountsForm)dialog;
+                Func<string> state = () => string.Join(",", Saved().Select(a => a.name)) + "|" + string.Join(",", Grid(form).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["NameColumn"].Value));
+                SelectRows(form, 0, 2);
+                Click(form, "chooseSelectedToolStripMenuItem");
+                seen.AddRange(Click(form, "toolStripButton3", Ui.Reply(Yes)));
+                seen.Add(state());
+                SelectRows(form, 0);
+                Click(form, "toolStripButton3", Ui.Reply(No));
+                seen.Add(state());
+                Click(form, "toolStripButton3", Ui.Reply(Yes));
+                seen.Add(state());
+                return DialogResult.Cancel;
+            });
+            main.Dispose();
+            Assert.Equal(new[] { "Do you want to delete selected Account?", "user1|user1", "user1|user1", "|" }, seen);
         }
 
         [Fact]

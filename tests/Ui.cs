@@ -69,12 +69,13 @@ namespace Tests
         /// <summary>
         /// Runs the action; each modal form it opens (a dialog or a message box, on any thread) is
         /// answered by the next step in turn, or cancelled when the steps are used up. Returns the
-        /// text each one showed: a message box's message, else the form's title.
+        /// text each one showed: a message box's message, else the form's title. A step may work in
+        /// its form, answering that form's own dialogs with another Answer.
         /// </summary>
         public static List<string> Answer(Action action, params Func<Form, DialogResult>[] steps)
         {
             var shown = new List<string>();
-            var handled = new HashSet<Form>();
+            var handled = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -85,7 +86,12 @@ namespace Tests
                     FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     shown.Add(message != null ? (string)message.GetValue(form) : form.Text);
                     Func<Form, DialogResult> step = shown.Count <= steps.Length ? steps[shown.Count - 1] : Reply(DialogResult.Cancel);
-                    form.BeginInvoke((Action)(() => form.DialogResult = step(form)));
+                    form.BeginInvoke((Action)(() =>
+                    {
+                        timer.Stop();
+                        form.DialogResult = step(form);
+                        timer.Start();
+                    }));
                 }
             };
             timer.Start();
