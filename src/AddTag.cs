@@ -84,7 +84,19 @@ namespace PribeLix
 
             // The response is mapped onto the SitePosts shape, whose body.posts array holds the
             // returned posts.
-            var results = (PribeLixJson.SitePosts)JsonConvert.DeserializeObject(html, typeof(PribeLixJson.SitePosts));
+            PribeLixJson.SitePosts results = null;
+            try
+            {
+                results = (PribeLixJson.SitePosts)JsonConvert.DeserializeObject(html, typeof(PribeLixJson.SitePosts));
+            }
+            catch
+            {
+            }
+            if (results == null || results.body == null || results.body.posts == null)
+            {
+                MessageBox.Show("Unable to process request. Please try later");
+                return;
+            }
             PribeLixJson.Post[] posts = results.body.posts;
             Hashtable hs1 = new Hashtable();
             foreach (PribeLixJson.Post p in posts)

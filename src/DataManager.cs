@@ -120,12 +120,13 @@ namespace PribeLix
                }
                catch (Exception)
                {
-                   // If any update fails, the exception is swallowed and all three tables are
-                   // reloaded from the file, discarding every unsaved change in memory; tables
-                   // updated before the failure keep their changes in the file.
+                   // If any update fails, all three tables are reloaded from the file, discarding
+                   // every unsaved change in memory, and the exception goes on to the caller;
+                   // tables updated before the failure keep their changes in the file.
                    AccountsAdapter.Fill(dsdata.Accounts);
                    UrlsAdapter.Fill(dsdata.Urls);
                    TagsAdapter.Fill(dsdata.Tags);
+                   throw;
 
                }
            }
@@ -309,7 +310,6 @@ namespace PribeLix
                    o.password = row.password;
                    o.proxy = row.proxy;
                    o.isactive = row.active;
-                   o.cookies = row.cookies;
                    o.cookies = row["cookies"] == DBNull.Value ? "" : (string)row["cookies"];
                    o.quantity = (int)row.quantity;
                    o.lastdate = row.lastdate;
@@ -449,7 +449,7 @@ namespace PribeLix
                if (row != null)
                {
                    row.Delete();
-                   dsdata.Urls.AcceptChanges();
+                   row.AcceptChanges();
 
                    SQLiteCommand command = connection.CreateCommand();
                    if (connection.State == ConnectionState.Closed)
@@ -610,7 +610,7 @@ namespace PribeLix
                if (row != null)
                {
                    row.Delete();
-                   dsdata.Tags.AcceptChanges();
+                   row.AcceptChanges();
 
                    SQLiteCommand command = connection.CreateCommand();
                    if (connection.State == ConnectionState.Closed)

@@ -42,10 +42,13 @@ namespace PribeLix
             }
             else
             {
-                if (rk.GetValue("user") != null)
-                    return rk.GetValue("user").ToString();
-                else
-                    return null;
+                using (rk)
+                {
+                    if (rk.GetValue("user") != null)
+                        return rk.GetValue("user").ToString();
+                    else
+                        return null;
+                }
             }
         }
                 

@@ -143,7 +143,7 @@ namespace PribeLix
         /// </summary>
         public static void Serialize(string file_name, Url pr)
         {
-            using (Stream stream = File.OpenWrite(Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + @"\PribeLix" + @"\proc\" + file_name))
+            using (Stream stream = File.Create(Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + @"\PribeLix" + @"\proc\" + file_name))
             {
                 byte[] data = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(pr));
                 stream.Write(data, 0, data.Length);
@@ -190,9 +190,9 @@ namespace PribeLix
         public long active = 1;
         public long account_id;
         public long quantity = 0;
-        static public void Serialize(string file_name,Url pr)
+        static public void Serialize(string file_name,Tag pr)
         {
-            using (Stream stream = File.OpenWrite(Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData)+@"\PribeLix"+@"\proc\" +file_name))
+            using (Stream stream = File.Create(Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData)+@"\PribeLix"+@"\proc\" +file_name))
             {
                 byte[] data = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(pr));
                 stream.Write(data, 0, data.Length);

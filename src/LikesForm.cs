@@ -67,6 +67,7 @@ namespace PribeLix
             buttonItem1.Enabled = false;
             textBoxItem1.Enabled = false;
             dt.Rows.Clear();
+            posts = null;
             this.Cursor = Cursors.WaitCursor;
             System.Threading.ThreadPool.QueueUserWorkItem(
            new System.Threading.WaitCallback(RunAccountsThread), textBoxItem1.Text);
@@ -79,7 +80,7 @@ namespace PribeLix
             
             MyHTTP mh1=new MyHTTP();
             string href = "https://vendor.example/pribelix?email="
-            + Globals.email + "&operation=myposts";
+            + System.Web.HttpUtility.UrlEncode(Globals.email) + "&operation=myposts";
             
             
             string html = mh1.http.QuickGetStr(href);
@@ -184,7 +185,7 @@ namespace PribeLix
             }
 
             string buffer = mh.http.QuickGetStr("https://vendor.example/pribelix?email="
-            + Globals.email + "&operation=setlikes&siteid=" + site_id.ToString() + "&postid=" + item_id.ToString());
+            + System.Web.HttpUtility.UrlEncode(Globals.email) + "&operation=setlikes&siteid=" + site_id.ToString() + "&postid=" + item_id.ToString());
             PribeLixJson.ZionServerResponse site_response=null;
             try{
                 site_response = (PribeLixJson.ZionServerResponse)

@@ -31,7 +31,9 @@ namespace PribeLix
                     reg = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(rkey); // create if doesnt exist.
                 }
 
-                return reg.GetValue(param);
+                object value = reg.GetValue(param);
+                reg.Close();
+                return value;
             }
             catch (Exception)
             {

@@ -2,7 +2,6 @@ using System;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
-using Newtonsoft.Json;
 using PribeLix;
 using Xunit;
 
@@ -79,6 +78,38 @@ namespace Tests
         }
 
         [Fact]
+        public void Save_WritesEditsMadeBeforeAnotherRowsDelete_AndAFailedSaveThrows()
+        {
+            Ui.FreshStart();
+            DataManager dm = Globals.datamanager;
+            long accountId = dm.AddAccount(NewAccount("tom@example.com")).id;
+            long[] tags = { dm.AddTag(new Tag { name = "bread", account_id = accountId, nextrun = DateTime.Now }).id, dm.AddTag(new Tag { name = "soup", account_id = accountId, nextrun = DateTime.Now }).id };
+            long[] urls = { dm.AddUrl(new Url { url = "http://a.example/1", blogname = "a", tag_id = tags[0], dateindexed = DateTime.Now }).id, dm.AddUrl(new Url { url = "http://a.example/2", blogname = "a", tag_id = tags[0], dateindexed = DateTime.Now }).id };
+            Url url = dm.GetUrl(urls[0]);
+            url.blogname = "b";
+            dm.EditUrl(url);
+            dm.DeleteUrl(urls[1]);
+            Tag tag = dm.GetTag(tags[0]);
+            tag.name = "sourdough";
+            dm.EditTag(tag);
+            dm.DeleteTag(tags[1]);
+            dm.Save();
+            DataManager reloaded = Reloaded();
+            Assert.Equal(new[] { "b", "sourdough" }, new[] { reloaded.GetUrl(urls[0]).blogname, reloaded.GetTag(tags[0]).name });
+
+            Account acc = dm.GetAccount(accountId);
+            acc.name = "gone";
+            dm.EditAccount(acc);
+            using (var db = new SQLiteConnection("data source=" + Ui.DataFolder + "/db.sqlite"))
+            {
+                db.Open();
+                new SQLiteCommand("DELETE FROM Accounts", db).ExecuteNonQuery();
+            }
+            Assert.Throws<System.Data.DBConcurrencyException>(() => dm.Save());
+            Assert.Null(dm.GetAccount(accountId));
+        }
+
+        [Fact]
         public void TagsByAccount_AndUrlsByTag_HoldOnlyTheirOwnRows()
         {
             Ui.FreshStart();
@@ -109,6 +140,7 @@ namespace Tests
             DataManager dm = Reloaded();
             Account acc = dm.GetAccount(1);
             Assert.Equal(new[] { "", "", "" }, new[] { acc.name, acc.message, acc.cookies });
+            Assert.Equal("", dm.GetAccountList().Single().cookies);
             Assert.Equal(new DateTime(2026, 1, 2, 3, 4, 5), acc.lastdate);
 
             acc.name = "unsaved";
@@ -148,7 +180,7 @@ namespace Tests
             Assert.Equal("http://a.example/1", Url.DeSerialize(proc + "url.json").url);
             Assert.Null(Url.DeSerialize(proc + "url.json"));
 
-            File.WriteAllText(proc + "tag.json", JsonConvert.SerializeObject(new Tag { name = "bread", account_id = 3 }));
+            Tag.Serialize("tag.json", new Tag { name = "bread", account_id = 3 });
             Assert.Equal("bread", Tag.DeSerialize(proc + "tag.json").name);
             Assert.Null(Tag.DeSerialize(proc + "tag.json"));
         }

@@ -56,9 +56,11 @@ namespace Tests
         }
 
         [Fact]
-        public void Search_ShowsTheJetpackMessages_ForAnUnknownBlog_AndADisabledApi()
+        public void Search_ShowsTheJetpackMessages_ForAnUnknownBlog_AndADisabledApi_AndDropsThePreviousPosts()
         {
-            LikesForm form = Search("nowhere.example.com");
+            LikesForm form = Search("cooking.example.com");
+            Click(form, "buttonItem1");
+            Ui.Get<TextBoxItem>(form, "textBoxItem1").Text = "nowhere.example.com";
             Assert.StartsWith("Please make sure that you have JetPack plugin installed", Click(form, "buttonItem1").Single());
             Ui.Get<TextBoxItem>(form, "textBoxItem1").Text = "closed.example.com";
             Assert.StartsWith("There is Error in Jetpack Settings.", Click(form, "buttonItem1").Single());
@@ -118,12 +120,16 @@ namespace Tests
         }
 
         [Fact]
-        public void SuggestTags_AsksForOneKeyword()
+        public void SuggestTags_AsksForOneKeyword_AndShowsAFailedSearch()
         {
             AddTag form = OpenAddTag("  ");
             Assert.Equal(new[] { "Please enter keyword" }, Ui.Answer(() => Ui.Get<Button>(form, "button3").PerformClick()));
             form.AccountName = "bread\r\nsoup";
             Assert.Equal(new[] { "You can enter just one keyword" }, Ui.Answer(() => Ui.Get<Button>(form, "button3").PerformClick()));
+            form.AccountName = "bread";
+            Environment.SetEnvironmentVariable("PRIBELIX_HTTP_BASE", "http://127.0.0.1:9");
+            Assert.Equal(new[] { "Unable to process request. Please try later" }, Ui.Answer(() => Ui.Get<Button>(form, "button3").PerformClick()));
+            Assert.Equal("bread", form.AccountName);
         }
 
         [Fact]
