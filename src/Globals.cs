@@ -1,228 +1,252 @@
-/*
- * Defines the plain data objects passed between the forms and DataManager: an account with its
- * login, proxy and cookie text, an indexed URL, and a keyword tag. DataManager copies these to and
- * from its typed rows field by field, so a field added here also needs those mappings. Url and Tag
- * can also be read back from JSON files, and each file is deleted once read.
- */
 using System;
-using System.IO;
-using System.Reflection;
-using System.Text;
-using System.Net.NetworkInformation;
-using System.Text.RegularExpressions;
+using OpenQA.Selenium;
 using System.Windows.Forms;
-using System.Security.Cryptography;
-using System.Data.SQLite;
-using PribeLixJson;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-
-
+using DevComponents.DotNetBar.Metro;
+using Microsoft.Win32;
+using DevComponents.DotNetBar.Controls;
+using log4net;
 
 namespace PribeLix
 {
-    /// <summary>
-    /// Name, cookies, message and quantity have defaults so a new object can go straight to
-    /// AddAccount; email, password, proxy and lastdate have none.
-    /// </summary>
-    [Serializable]
-    public class Account
+    public class Globals
     {
-        public long account_id=0;
-         public string email;
-         public string password;
-        string _proxy;
-         public string name="";
-         public int isactive = -1;
-         public string cookies = "";
-         public int quantity = 0;
-         /// <summary>
-         /// The proxy string is read as colon-separated parts, either ip:port or
-         /// ip:port:user:password. Splitting always yields at least one part, so this returns the
-         /// text before the first colon, or the whole string when there is no colon.
-         /// </summary>
-         public string ProxyIP
-         {
-             get
-             {
-                 string[] arr = proxy.Split(new char[] { ':' });
-                 if (arr.Length != 0)
-                     return arr[0];
-                 return "";
-             }
-         }
-         public string ProxyPORT
-         {
-             get
-             {
-                 string[] arr = proxy.Split(new char[] { ':' });
-                 if (arr.Length > 1)
-                     return arr[1];
-                 return "";
-             }
-         }
-         /// <summary>
-         /// User and password are returned only for the four-part form; ip:port and any other part
-         /// count give empty strings.
-         /// </summary>
-         public string ProxyUSER
-         {
-             get
-             {
-                 string[] arr = proxy.Split(new char[] { ':' });
-                 if (arr.Length == 4)
-                     return arr[2];
-                 return "";
-             }
-         }
-         public string ProxyPASSWORD
-         {
-             get
-             {
-                 string[] arr = proxy.Split(new char[] { ':' });
-                 if (arr.Length == 4)
-                     return arr[3];
-                 return "";
-             }
-         }
-        /// <summary>
-        /// Matches an IPv4-style address followed by a port anywhere in the text; the pattern is
-        /// not anchored, so extra text around a match is kept.
-        /// </summary>
-        private Regex prg=new Regex(@"(\d{1,3}\.){3}\d{1,3}:(\d+)",RegexOptions.Compiled|RegexOptions.Singleline|RegexOptions.CultureInvariant);
-         /// <summary>
-         /// The setter keeps Globals.LOCALIP as it is, keeps any value containing an ip:port match
-         /// unchanged, and stores an empty string otherwise; for example "proxyhost:8080" is
-         /// cleared.
-         /// </summary>
-         public string proxy
-         {
-             get { return _proxy; }
-             set {
-                 if (value == Globals.LOCALIP)
-                     _proxy = value;
-                 else
-                 {
-                     Match m = prg.Match(value);
-                     if (!string.IsNullOrEmpty(m.Value))
-                         _proxy = value;
-                     else _proxy = "";
-                 }
-             
-             }
-         }
-        public string recoveryemail = "";
-         public DateTime lastdate;
-         public string message = "";
-
-         /// <summary>
-         /// The account's name is what list and combo controls display for it.
-         /// </summary>
-         public override string ToString()
-         {
-             return this.name;
-         }
-    }
-
-   
-    [Serializable, Obfuscation(Feature = "renaming", Exclude = true)]
-    public class Url
-    {
-        public long url_id;
-        public string url;
-        public string blogname;
-        public long tag_id;
-        public DateTime dateindexed;
-        public long account_id;
+        public static bool debug = false;
+        public static Form1 mainform = null;
+        public static bool IndexerStarted = false;
+        public static Account account = null;
+        public static DataManager datamanager = null;
+        public static bool likesenabled = false;
+        public static ILog log = null;
+        public static string CaptchaKey = "";
+        public static string email = "";
+        public static int MaxLinks = 250;
+        public static int Delay = 180;
 
 
+        public static bool indexer_running = false;
 
-        /// <summary>
-        /// Writes the URL as UTF-8 JSON into the proc folder under the PribeLix data folder.
-        /// file_name is a bare name joined to that folder, while DeSerialize expects a full path.
-        /// </summary>
-        public static void Serialize(string file_name, Url pr)
+        public static bool stop = false;
+
+        public static string LOCALIP = "Local IP";
+
+        public static bool isbasic = true;
+
+        public static string GetUserName()
         {
-            using (Stream stream = File.Create(Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + @"\PribeLix" + @"\proc\" + file_name))
+
+            RegistryKey rk = Registry.CurrentUser.OpenSubKey("Software\\PribeLix\\PribeLix\\1.0.0.0", true);
+
+            if (rk == null)
             {
-                byte[] data = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(pr));
-                stream.Write(data, 0, data.Length);
-                stream.Close();
+                return null;
+            }
+            else
+            {
+                using (rk)
+                {
+                    if (rk.GetValue("user") != null)
+                        return rk.GetValue("user").ToString();
+                    else
+                        return null;
+                }
+            }
+        }
+                
+
+        public static void SaveConfiguration()
+        {
+            if (IndexerStarted == true)
+            {
+                MyRegistry.SetValue("IndexerStarted", "True");
+            }
+            else
+            {
+                MyRegistry.SetValue("IndexerStarted", "False");
+            }
+                                              
+            MyRegistry.SetValue("CaptchaKey", CaptchaKey.ToString());
+            MyRegistry.SetValue("email", email.ToString());
+            MyRegistry.SetValue("Delay", Delay.ToString());
+            MyRegistry.SetValue("MaxLinks", MaxLinks.ToString());
+            if (account != null)
+            {
+                MyRegistry.SetValue("Account", account.account_id.ToString());
             }
         }
 
-        /// <summary>
-        /// Reads one JSON file and deletes it, so each file is consumed once. Any failure to open
-        /// or parse returns null, and a failed delete is ignored, which leaves the file to be read
-        /// again.
-        /// </summary>
-        public static Url DeSerialize(string file_name)
+        public static void LoadConfiguration()
         {
-            Url res = null;
-            try
+            if (MyRegistry.GetValue("IndexerStarted") != null)
             {
-                using (FileStream stream = new FileStream(file_name, FileMode.Open, FileAccess.Read))
-                using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
-                {
-                    res = JsonConvert.DeserializeObject<Url>(reader.ReadToEnd());
+                string ret = MyRegistry.GetValue("IndexerStarted").ToString();
+                if (ret == "True")
+                {                    
+                    IndexerStarted = true;                    
                 }
-                try
-                {
-                    File.Delete(file_name);
+                else
+                {                    
+                    IndexerStarted = false;                    
                 }
-                catch { }
-
+            }       
+            if (MyRegistry.GetValue("CaptchaKey") != null)
+            {
+                CaptchaKey = MyRegistry.GetValue("CaptchaKey").ToString();
             }
-            catch { }
-            return res;
+            if (MyRegistry.GetValue("email") != null)
+            {
+                email = MyRegistry.GetValue("email").ToString();
+            }
+            if (MyRegistry.GetValue("Delay") != null)
+            {                
+                int set_delay = 5;
+                string ret = MyRegistry.GetValue("Delay").ToString();
+                int.TryParse(ret, out set_delay);                
+                Delay = set_delay;
+            }
+            if (MyRegistry.GetValue("MaxLinks") != null)
+            {
+                int set_max = 20;
+                string ret = MyRegistry.GetValue("MaxLinks").ToString();
+                int.TryParse(ret, out set_max);
+                MaxLinks = set_max;                
+            }
+
+            if (MyRegistry.GetValue("Account") != null)
+            {
+                int account_id = -1;
+                string ret ="";
+                ret = MyRegistry.GetValue("Account").ToString();
+                int.TryParse(ret, out account_id);
+                if (account_id != -1)
+                {
+                    Account acc = datamanager.GetAccount(account_id);
+                    if (acc != null)
+                    {                        
+                        account = acc;
+                    }
+                }
+            }
         }
-    }
-    [Serializable, Obfuscation(Feature = "renaming", Exclude = true)]
-    public class Tag
-    {
-        public long id;
-        public string name;
-        public DateTime nextrun;
-        /// <summary>
-        /// New tags default to active 1 and quantity 0; nextrun has no default and is stored as
-        /// given by AddTag.
-        /// </summary>
-        public long active = 1;
-        public long account_id;
-        public long quantity = 0;
-        static public void Serialize(string file_name,Tag pr)
+
+        public static string http_lic = "YOUR_CHILKAT_UNLOCK_CODE";
+
+        public static bool Register(string _email)
         {
-            using (Stream stream = File.Create(Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData)+@"\PribeLix"+@"\proc\" +file_name))
+            Chilkat.Http http = new Chilkat.Http();
+            bool success = http.UnlockComponent(http_lic);
+            if (success != true)
+            {                
+                return false;
+            }
+
+            http.FollowRedirects = true;
+            http.MimicFireFox = true;
+            http.CookieDir = "memory";
+            http.SendCookies = true;
+            http.SaveCookies = true;
+            http.ReadTimeout = 20;
+            http.ConnectTimeout = 20;
+            string url = "https://vendor.example/pribelix/getlicense_tz.php?email=" + _email;
+            string html = http.QuickGetStr(url);
+            if (html == null) html = "";
+            if (html.StartsWith("basic") || html.StartsWith("pro"))
             {
-                byte[] data = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(pr));
-                stream.Write(data, 0, data.Length);
-                stream.Close();
+                email = _email;
+
+                if (html.StartsWith("basic"))
+                {
+                    Globals.isbasic = true;
+                }
+                else if (html.StartsWith("pro"))
+                {
+                    Globals.isbasic = false;
+                }
+                if (html.Contains("likes"))
+                {
+                    likesenabled = true;
+                }
+                else
+                {
+                    likesenabled = false;
+                }                
+                if (mainform != null)
+                {
+                    mainform.MainFormEnableButtons();
+                }
+                SaveConfiguration();
+                MessageBox.Show("Registered");
+                                
+                mainform.MainFormEnableButtons();
+                return true;
+            }
+            else
+            {
+                MessageBox.Show("Unable To register");
+                return false;
             }
         }
 
-        /// <summary>
-        /// The same one-shot read as Url.DeSerialize: parse, delete, and return null on any
-        /// failure.
-        /// </summary>
-        static public Tag DeSerialize(string file_name)
+        public static bool GetLicense()
         {
-            Tag res = null;
-            try
+            Chilkat.Http http = new Chilkat.Http();
+            bool success = http.UnlockComponent(http_lic);
+            if (success != true)
             {
-                using (FileStream stream = new FileStream(file_name, FileMode.Open, FileAccess.Read))
-                using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
-                {
-                    res = JsonConvert.DeserializeObject<Tag>(reader.ReadToEnd());
-                }
-                try
-                {
-                    File.Delete(file_name);
-                }
-                catch { }
-
+                return false;
             }
-            catch { }
-            return res;
+
+            http.FollowRedirects = true;
+            http.MimicFireFox = true;
+            http.CookieDir = "memory";
+            http.SendCookies = true;
+            http.SaveCookies = true;
+            http.ReadTimeout = 20;
+            http.ConnectTimeout = 20;
+            string url = "https://vendor.example/pribelix/getlicense_tz.php?email=" + email;
+            string html = http.QuickGetStr(url);
+            if (string.IsNullOrEmpty(html))
+            {
+                MessageBox.Show("Unable To Check License");
+                return false;
+            }
+            else if (html == "blocked")
+            {
+                MessageBox.Show("Your Account is Blocked");
+                return false;
+            }
+            else if (html == "notfound")
+            {
+                MessageBox.Show("Your Account is not found in customers database!");
+                return false;
+            }
+            else
+            {
+                if (html.StartsWith("basic") || html.StartsWith("pro"))
+                {
+                    if (html.StartsWith("basic"))
+                    {
+                        Globals.isbasic = true;
+                    }
+                    else if (html.StartsWith("pro"))
+                    {
+                        Globals.isbasic = false;
+                    }
+                    if (html.Contains("likes"))
+                    {
+                        likesenabled = true;
+                    }
+                    else
+                    {
+                        likesenabled = false;
+                    }                    
+                    if (mainform != null)
+                    {
+                        mainform.MainFormEnableButtons();
+                    }
+                }
+
+                return true;
+            }
         }
 
     }
