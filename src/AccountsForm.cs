@@ -47,20 +47,20 @@ namespace PribeLix
         #region grid methods
         void StateColumn_BeforeCellPaint(object sender, BeforeCellPaintEventArgs e)
         {
-            // The sender is the column rather than a cell. Text "0" gets image 3; any other text,
-            // including empty, gets image 2. The text is then cleared so that only the icon is
-            // drawn.
+            // The sender is the column rather than a cell. Text "0" gets the delete image; any
+            // other text, including empty, gets the check image. The text is then cleared so
+            // that only the icon is drawn.
             DataGridViewLabelXColumn column = sender as DataGridViewLabelXColumn;
             if (column != null)
             {
                 if (column.Text == "0")
                 {
-                    column.Image = imageList2.Images[3]; //delete2.png
+                    column.Image = imageList2.Images["delete2.png"];
                     column.Text = "";
                 }
                 else
                 {
-                    column.Image = imageList2.Images[2]; //check2.png
+                    column.Image = imageList2.Images["check2.png"];
                     column.Text = "";
                 }
             }
@@ -128,7 +128,6 @@ namespace PribeLix
             try
             {
                 dataGridViewX1.EndEdit();
-                var xgfgdf = dataGridViewX1.CurrentRow.Cells["chColumn"].Value;
                 DataRowView dr = (dataGridViewX1.CurrentRow.DataBoundItem as DataRowView);
                 dr.Row["ch"] = dataGridViewX1.CurrentRow.Cells["chColumn"].Value;
                 dr.Row.EndEdit();
@@ -152,8 +151,8 @@ namespace PribeLix
             // Only the first selected row is edited. The hidden id cell must hold a long or the
             // cast throws.
             DataGridViewRow drow = selrow[0];
-            long groupid = (long)drow.Cells["id"].Value;
-            Account info = Globals.datamanager.GetAccount(groupid);
+            long account_id = (long)drow.Cells["id"].Value;
+            Account info = Globals.datamanager.GetAccount(account_id);
 
             EditAccount editform = new EditAccount();
             editform.Email = info.email;
@@ -191,10 +190,10 @@ namespace PribeLix
                 var selrow = dataGridViewX1.SelectedRows;
 
                 DataGridViewRow drow = selrow[0];
-                long groupid = (long)drow.Cells["id"].Value;
+                long account_id = (long)drow.Cells["id"].Value;
                 if (MessageBox.Show("Do you want to delete selected Account?", "PribeLix", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    Globals.datamanager.DeleteAccount(groupid);
+                    Globals.datamanager.DeleteAccount(account_id);
                     Globals.datamanager.Save();
                 }
             }
@@ -204,9 +203,7 @@ namespace PribeLix
                 {
                     foreach (var rowhandle in drows)
                     {
-                        // Uses the table's first column as the account id, so that column must
-                        // stay the id in the table's column order.
-                        Globals.datamanager.DeleteAccount((long)rowhandle[0]);
+                        Globals.datamanager.DeleteAccount((long)rowhandle["id"]);
                     }
                     // Saves once after all deletions rather than once per row.
                     Globals.datamanager.Save();
@@ -244,10 +241,10 @@ namespace PribeLix
                 var selrow = dataGridViewX1.SelectedRows;
 
                 DataGridViewRow drow = selrow[0];
-                long groupid = (long)drow.Cells["id"].Value;
+                long account_id = (long)drow.Cells["id"].Value;
                 if (MessageBox.Show("Do you want to Activate selected Account?", "PribeLix", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    Account info = Globals.datamanager.GetAccount(groupid);
+                    Account info = Globals.datamanager.GetAccount(account_id);
                     // Activating also clears the account's message.
                     info.isactive = 1;
                     info.message = "";
@@ -261,7 +258,7 @@ namespace PribeLix
                 {
                     foreach (var rowhandle in drows)
                     {
-                        Account info = Globals.datamanager.GetAccount((long)rowhandle[0]);
+                        Account info = Globals.datamanager.GetAccount((long)rowhandle["id"]);
                         info.isactive = 1;
                         info.message = "";
                         Globals.datamanager.EditAccount(info);
@@ -302,13 +299,10 @@ namespace PribeLix
 
         private void selectAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Writes to the column at position 10 of the table, while other methods use the named
-            // "ch" column. Both must refer to the same column for the ticks to be filtered
-            // correctly. Each row's AcceptChanges marks it Unchanged, so ticking does not leave
-            // pending edits.
+            // Each row's AcceptChanges marks it Unchanged, so ticking does not leave pending edits.
             foreach (DataRowView drv in grid_datatable.DefaultView)
             {
-                drv[10] = true;
+                drv["ch"] = true;
                 drv.Row.AcceptChanges();
             }
         }
@@ -317,7 +311,7 @@ namespace PribeLix
         {
             foreach (DataRowView drv in grid_datatable.DefaultView)
             {
-                drv[10] = false;
+                drv["ch"] = false;
                 drv.Row.AcceptChanges();
             }
         }
@@ -333,7 +327,7 @@ namespace PribeLix
                 if (!string.IsNullOrEmpty(drv["active"].ToString()))
                 {
                     if ((int)drv["active"] == 1)
-                        drv[10] = true;
+                        drv["ch"] = true;
                     drv.EndEdit();
                 }
             }
@@ -349,7 +343,7 @@ namespace PribeLix
                 {
                     // Same scan as the active case, but a value of 0 ticks the row.
                     if ((int)drv["active"] == 0)
-                        drv[10] = true;
+                        drv["ch"] = true;
                     drv.EndEdit();
                 }
             }
@@ -371,10 +365,10 @@ namespace PribeLix
                 var selrow = dataGridViewX1.SelectedRows;
 
                 DataGridViewRow drow = selrow[0];
-                long groupid = (long)drow.Cells["id"].Value;
+                long account_id = (long)drow.Cells["id"].Value;
                 if (MessageBox.Show("Do you want to DeActivate selected Account?", "PribeLix", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    Account info = Globals.datamanager.GetAccount(groupid);
+                    Account info = Globals.datamanager.GetAccount(account_id);
                     // A single deactivation clears the message. The batch path below writes
                     // "Deactivated Manually" instead.
                     info.isactive = 0;
@@ -389,7 +383,7 @@ namespace PribeLix
                 {
                     foreach (var rowhandle in drows)
                     {
-                        Account info = Globals.datamanager.GetAccount((long)rowhandle[0]);
+                        Account info = Globals.datamanager.GetAccount((long)rowhandle["id"]);
                         info.isactive = 0;
                         info.message = "Deactivated Manually";
                         Globals.datamanager.EditAccount(info);
@@ -423,8 +417,8 @@ namespace PribeLix
             var selrow = dataGridViewX1.SelectedRows;
 
             DataGridViewRow drow = selrow[0];
-            long groupid = (long)drow.Cells["id"].Value;
-            Account info = Globals.datamanager.GetAccount(groupid);
+            long account_id = (long)drow.Cells["id"].Value;
+            Account info = Globals.datamanager.GetAccount(account_id);
 
             // Sets lastdate to the current time. The grid shows that field under the "Next Run"
             // header.

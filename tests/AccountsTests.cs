@@ -189,17 +189,17 @@ namespace Tests
         }
 
         [Fact]
-        public void StateColumn_ShowsImage3ForInactive_AndImage2Otherwise()
+        public void StateColumn_ShowsTheDeleteImageForInactive_AndTheCheckImageOtherwise()
         {
             AccountsForm form = Open(1, 0, -1);
             ImageList images = Ui.Get<ImageList>(form, "imageList2");
             images.Images.Clear();
-            foreach (Color color in new[] { Color.Red, Color.Green, Color.Blue, Color.Black })
+            foreach (var key in new[] { "nonsocket.png", "socket.png", "check2.png", "delete2.png" })
             {
                 var bitmap = new Bitmap(16, 16);
                 using (Graphics g = Graphics.FromImage(bitmap))
-                    g.Clear(color);
-                images.Images.Add(bitmap);
+                    g.Clear(key == "check2.png" ? Color.Blue : key == "delete2.png" ? Color.Black : Color.Red);
+                images.Images.Add(key, bitmap);
             }
             var painted = new Dictionary<int, int>();
             DataGridViewLabelXColumn state = Ui.Get<DataGridViewLabelXColumn>(form, "StateColumn");
