@@ -98,40 +98,28 @@ namespace PribeLix
                 return;
             }
             PribeLixJson.Post[] posts = results.body.posts;
-            Hashtable hs1 = new Hashtable();
+            Hashtable suggested = new Hashtable();
             foreach (PribeLixJson.Post p in posts)
             {
 
-                var T = p.tags;
-
                 // A post's tags arrive as a JSON object whose values are tag objects carrying
                 // display_name; posts whose tags are not a JSON object are skipped.
-                Newtonsoft.Json.Linq.JObject jo = T as JObject;
+                Newtonsoft.Json.Linq.JObject jo = p.tags as JObject;
                 if (jo != null)
                     foreach (var pair in jo)
                     {
-                        var x = (object)pair;
+                        var v = pair.Value as JObject;
 
-                        if (x.GetType() == typeof(KeyValuePair<string, JToken>))
+                        if (v != null)
                         {
-
-                            var xx = ((KeyValuePair<string, JToken>)x);
-                            {
-                                var v = xx.Value as JObject;
-
-                                if (v != null)
-                                {
-                                    string tg = v["display_name"].ToString();
-                                    // Names are normalized before the duplicate check, so
-                                    // "Home-Decor" and "home decor" both become "home decor" and
-                                    // are kept once, with the normalized name as the Hashtable
-                                    // key.
-                                    tg = tg.Replace("-", " ").ToLower();
-                                    if (!hs1.ContainsKey(tg))
-                                        hs1.Add(tg, tg);
-                                }
-                            }
-
+                            string tg = v["display_name"].ToString();
+                            // Names are normalized before the duplicate check, so
+                            // "Home-Decor" and "home decor" both become "home decor" and
+                            // are kept once, with the normalized name as the Hashtable
+                            // key.
+                            tg = tg.Replace("-", " ").ToLower();
+                            if (!suggested.ContainsKey(tg))
+                                suggested.Add(tg, tg);
                         }
 
                     }
@@ -145,12 +133,12 @@ namespace PribeLix
             // alphabetical order.
             string tags = "";
            
-            foreach (DictionaryEntry tt in hs1)
+            foreach (DictionaryEntry entry in suggested)
             {
                 if (tags == "")
-                    tags += tt.Key.ToString();
+                    tags += entry.Key.ToString();
                 else
-                    tags += "\r\n" + tt.Key.ToString();
+                    tags += "\r\n" + entry.Key.ToString();
 
             }
 
