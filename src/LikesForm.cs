@@ -46,12 +46,12 @@ namespace PribeLix
             {
                 if (clmn.Text == "0")
                 {
-                    clmn.Image = imageList2.Images[0];
+                    clmn.Image = imageList2.Images["nonsocket.png"];
                     clmn.Text = "";
                 }
                 else
                 {
-                    clmn.Image = imageList2.Images[2];
+                    clmn.Image = imageList2.Images["check2.png"];
                     clmn.Text = "";
                 }
             }
@@ -109,17 +109,17 @@ namespace PribeLix
                 foreach (PribeLixJson.Post post in posts)
                 {
                     System.Data.DataRow dr = dt.NewRow();
-                    dr[0] = post.ID;
-                    dr[1] = System.Web.HttpUtility.HtmlDecode(post.title);
-                    dr[2] = post.site_ID;
+                    dr["id"] = post.ID;
+                    dr["name"] = System.Web.HttpUtility.HtmlDecode(post.title);
+                    dr["siteid"] = post.site_ID;
                     string key = post.site_ID.ToString() + "|" + post.ID.ToString();
                     if (ht.ContainsKey(key))
                     {
-                        dr[3] = 1;
+                        dr["active"] = 1;
                     }
                     else
                     {
-                        dr[3] = 0;
+                        dr["active"] = 0;
                     }
                     dt.Rows.Add(dr);
                 }
@@ -151,9 +151,9 @@ namespace PribeLix
             { 
                 try
                 {
-                    PribeLixJson.SitePosts tribe1 = (PribeLixJson.SitePosts)
+                    PribeLixJson.SitePosts siteposts = (PribeLixJson.SitePosts)
                      Newtonsoft.Json.JsonConvert.DeserializeObject(buffer, typeof(PribeLixJson.SitePosts));
-                    posts = tribe1.body.posts;
+                    posts = siteposts.body.posts;
                 }
                 catch (Exception ex)
                 {
@@ -177,7 +177,7 @@ namespace PribeLix
             DataGridViewRow dr = drs[0];
             int item_id = (int)dr.Cells["id"].Value;
             int site_id = (int)dr.Cells["siteid"].Value;
-            int active = (int)dr.Cells[3].Value;
+            int active = (int)dr.Cells["StateColumn"].Value;
             if (active == 1)
             {
                 MessageBox.Show("Your are not able to request likes to same post twice!");
@@ -200,7 +200,7 @@ namespace PribeLix
             }
             if (site_response.code == "200")
             {
-                dr.Cells[3].Value = 1;
+                dr.Cells["StateColumn"].Value = 1;
             }
             else
             {
