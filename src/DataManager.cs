@@ -339,11 +339,11 @@ namespace PribeLix
        /// Fills the shared AccountTags table for one account and returns it, so a later call for
        /// another account changes the table a caller already holds.
        /// </summary>
-       public dsMain.AccountTagsDataTable GetTagsByAccount(long accoun_id)
+       public dsMain.AccountTagsDataTable GetTagsByAccount(long account_id)
        {
            lock (locker)
            {
-               AccountTagsAdapter.Fill(dsdata.AccountTags, accoun_id);
+               AccountTagsAdapter.Fill(dsdata.AccountTags, account_id);
 
                return dsdata.AccountTags;
            }
